@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Four-panel menu wheel. Front panel per position: _first "1", _second "4", _third "3", _fourth

@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of data a DownloadData address points to.
+/// </summary>
+public enum DataType
+{
+}

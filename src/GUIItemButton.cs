@@ -1,0 +1,6 @@
+/// <summary>
+/// A button; disabled, it does not answer taps.
+/// </summary>
+public class GUIItemButton : GUIItem
+{
+}
