@@ -1,5 +1,6 @@
 // Plays Unity's part: builds scene 0, runs frames, taps the objects named on the command line one
-// after another, a second and a half apart, and prints what the scripts show as it changes.
+// after another, a second and a half apart, and prints what the scripts show as it changes: the
+// objects that come up or go at the scene's root, texts, bars, the wheel, the sound and scene loads.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,7 +8,9 @@ using UnityEngine;
 public static class Program
 {
 	static readonly Dictionary<GUIText, string> s_texts = new Dictionary<GUIText, string>();
-	static int s_level, s_requests, s_barTenths;
+	static readonly HashSet<GameObject> s_roots = new HashSet<GameObject>();
+	static int s_level, s_requests, s_barTenths, s_levelBarTenths = -1;
+	static float s_volume = 1;
 	static string s_wheel;
 
 	public static void Main(string[] args)
@@ -16,6 +19,7 @@ public static class Program
 		Host.AddScene(1, Scenes.Level);
 		Scenes.Menu();
 		Console.WriteLine("scene 0 loaded");
+		Roots(false);
 		Run(75);
 		foreach (string name in args)
 		{
@@ -46,16 +50,19 @@ public static class Program
 		{
 			s_level = Application.loadedLevel;
 			Console.WriteLine("scene " + s_level + " loaded");
+			Roots(false);
+			return;
 		}
+		Roots(true);
 		List<KeyValuePair<eEXTERNAL_REQ_TYPE, string>> requests = ExternalInterfaceHandler.Instance.Requests;
 		for (; s_requests < requests.Count; s_requests++)
 			Console.WriteLine("request " + requests[s_requests].Key + (string.IsNullOrEmpty(requests[s_requests].Value) ? "" : " " + requests[s_requests].Value));
-		GameObject bar = GameObject.Find("Loading Screen/loading bar");
-		int tenths = bar == null ? -1 : (int)(bar.transform.localScale.x * 10);
-		if (tenths != s_barTenths)
+		Bar("loading bar", ref s_barTenths);
+		Bar("level bar", ref s_levelBarTenths);
+		if (AudioListener.volume != s_volume)
 		{
-			Console.WriteLine(tenths < 0 ? "loading bar gone" : "loading bar " + bar.transform.localScale.x.ToString("F2"));
-			s_barTenths = tenths;
+			s_volume = AudioListener.volume;
+			Console.WriteLine("sound volume " + s_volume);
 		}
 		GameObject circle = GameObject.Find("MainPage/Circle");
 		string wheel = circle == null ? null : circle.GetComponent<GuiRotate>()._circlePosition + " at " + circle.transform.eulerAngles.y.ToString("F0") + " degrees";
@@ -70,6 +77,31 @@ public static class Program
 			if (s_texts.TryGetValue(text, out last) ? last != text.text : text.text != "")
 				Console.WriteLine("text " + text.name + ": " + text.text);
 			s_texts[text] = text.text;
+		}
+	}
+
+	// The objects at the scene's root; those that came up or went are printed when show is set.
+	static void Roots(bool show)
+	{
+		HashSet<GameObject> now = new HashSet<GameObject>();
+		foreach (Transform t in Host.All<Transform>()) if (t.parent == null) now.Add(t.gameObject);
+		if (show)
+		{
+			foreach (GameObject go in now) if (!s_roots.Contains(go)) Console.WriteLine("up " + go.name);
+			foreach (GameObject go in s_roots) if (!now.Contains(go)) Console.WriteLine("gone " + go.name);
+		}
+		s_roots.Clear();
+		s_roots.UnionWith(now);
+	}
+
+	static void Bar(string name, ref int lastTenths)
+	{
+		GameObject bar = GameObject.Find(name);
+		int tenths = bar == null ? -1 : (int)(bar.transform.localScale.x * 10);
+		if (tenths != lastTenths)
+		{
+			Console.WriteLine(tenths < 0 ? name + " gone" : name + " " + bar.transform.localScale.x.ToString("F2"));
+			lastTenths = tenths;
 		}
 	}
 }

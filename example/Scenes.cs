@@ -47,7 +47,8 @@ public static class Scenes
 
 	static Material Art(string name) { return new Material { name = name }; }
 
-	// Scene 0: the loading screen, the theme wheel, the main page and the level progress.
+	// Scene 0: the loading screen, the theme wheel, the main page with its options and stats, and
+	// the level progress.
 	public static void Menu()
 	{
 		Camera();
@@ -77,16 +78,15 @@ public static class Scenes
 		Tappable("4", circle, 3, 0).AddComponent<Renderer>().material = wheel.unpressImage2;
 		Tappable("2", circle, -3, 0).AddComponent<Renderer>().material = wheel.unpressImage4;
 		Tappable("3", circle, 0, 3).AddComponent<Renderer>().material = wheel.unpressImage3;
-		Button<GUIItemButton>("leftArrow", mainPage, -6, 0);
-		Button<GUIItemButton>("rightArrow", mainPage, 6, 0);
 		wheel._loading = Prefab("Loading").transform;
 		wheel._unlockTheThemeGui2 = Prefab("Unlock Theme 2").transform;
 		wheel._unlockTheThemeGui3 = Prefab("Unlock Theme 3").transform;
 
 		GameObject page = Prefab("Main Page");
-		page.AddComponent<MainScreentemMenu>();
+		Button<GUIItemButton>("leftArrow", page, -6, 0);
+		Button<GUIItemButton>("rightArrow", page, 6, 0);
 		Button<GUIItemButton>("Option", page, -3, -4);
-		Button<GUIItemButton>("Stats", page, 3, -4);
+		page.AddComponent<MainScreentemMenu>()._optionScreen = Options(page.transform).transform;
 		Object.Instantiate(page);
 
 		GameObject locks = Make("Theme Locks");
@@ -99,15 +99,74 @@ public static class Scenes
 		themes._themeLokedGameObject33 = Make("lock 33", locks);
 		wheel._lokedUnloked = themes;
 		wheel._levelManage = LevelControls();
+		// A small first level, so that a few coins show a level-up; the save at a theme's opening
+		// carries it to the theme's scene.
+		wheel._levelManage._targetCoinsInThisLevel = wheel._levelManage._coinsInthisLevel = 3;
 		Make("Game Handler").AddComponent<GameHandler>();
 	}
 
-	// Scene 1, the first theme: level progress with its bar, the coin stock and the HUD.
+	// "ScreenManager Option<level>", which brings up "Option Page<level>": its buttons and icons, the
+	// stats it opens, and mainPage, which its back button brings up.
+	public static GameObject Options(Transform mainPage, string level = "")
+	{
+		GameObject page = Prefab("Option Page" + level);
+		OptionPageManage o = page.AddComponent<OptionPageManage>();
+		string[] names = { "OnSound", "OffSound", "OnFX", "OffFX", "back from option" + level, "HyperLink", "player stats", "OnOpt", "OffOpt" };
+		GUIItemButton[] b = new GUIItemButton[names.Length];
+		for (int i = 0; i < b.Length; i++) b[i] = Button<GUIItemButton>(names[i], page, 3 * i - 12, -6);
+		o._OptOutOn = b[7];
+		o._OptOutoff = b[8];
+		o._privacyPolicy = b[5].gameObject;
+		o.OptOutText = Make("opt text", page);
+		o.OptOutMesg = Make("opt message", page);
+		o._soundOn = Make("sound on", page).transform;
+		o._soundOff = Make("sound off", page).transform;
+		o._fxOn = Make("fx on", page).transform;
+		o._fxOff = Make("fx off", page).transform;
+		o._mainPageScreen = mainPage;
+		o._pauseImage = Prefab("pause").transform;
+		o._statsPageScreen = Stats(mainPage).transform;
+		o._bgForStatsPage = Prefab("BgForStatsPage").transform;
+		o._clickSound = Prefab("click");
+		ScreenManager m = Prefab("ScreenManager Option" + level).AddComponent<ScreenManager>();
+		m._screens = new[] { page };
+		return m.gameObject;
+	}
+
+	// "ScreenManagerForStats", which brings up "stats 1"; the zone buttons switch to "stats 1" to
+	// "stats 3", and the back button brings up mainPage.
+	public static GameObject Stats(Transform mainPage)
+	{
+		ScreenManager m = Prefab("ScreenManagerForStats").AddComponent<ScreenManager>();
+		m._screens = new GameObject[3];
+		string[] names = { "zone1", "zone2", "zone3", "backFromStats" };
+		for (int zone = 0; zone < 3; zone++)
+		{
+			GameObject s = m._screens[zone] = Prefab("stats " + (zone + 1));
+			StatsZoneGUIManager z = s.AddComponent<StatsZoneGUIManager>();
+			z._statsZone = (StatsZoneGUIManager.Stats)zone;
+			z._mainpage = mainPage;
+			z._clickSound = Prefab("click");
+			z._coinCollected = Text("coins collected", s);
+			z._currentLevel = Text("current level", s);
+			z._giftItemCollected = Text("gifts collected", s);
+			z._playTime = Text("play time", s);
+			z._offlineTimeForCoinGeneration = Text("offline coin time", s);
+			z._onlineTimeForCoinGeneration = Text("online coin time", s);
+			z._coinlimit = Text("coin limit", s);
+			for (int i = 0; i < names.Length; i++) Button<GUIItemButton>(names[i], s, 3 * i - 5, -6);
+		}
+		return m.gameObject;
+	}
+
+	// Scene 1, the first theme: the coin controls, level progress with its bar, the coin stock and
+	// the HUD.
 	public static void Level()
 	{
 		Camera();
 		LevelManagement level = LevelControls();
 		Make("CoinsAndTriggerContols").AddComponent<CoinsAndTrigger>();
+		Make("ListOfAllCoins");
 		TotalCoins coins = Make("Total Coins").AddComponent<TotalCoins>();
 		coins._totalCoinsRest = 20;
 		level._totalCoinManage = coins;
@@ -128,14 +187,36 @@ public static class Scenes
 		level._levelNoCount = Text("level number", controls);
 		level._levelIncresePopUp = Prefab("Level Up").transform;
 		level._levelUpSound = Prefab("level up sound");
-		level._levelUpPopUpGointCoins = Prefab("reward giant coin");
-		level._levelUpPopUpShowerCoins = Prefab("reward shower");
-		level._levelUpPopUpCloudCoins = Prefab("reward cloud");
-		level._levelUpPopUpXp15 = Prefab("reward xp 15");
-		level._levelUpPopUpXp30 = Prefab("reward xp 30");
-		level._levelUpPopUpXp45 = Prefab("reward xp 45");
-		level._levelUppopUpWall = Prefab("reward wall");
-		level._levelUpPopUpShake = Prefab("reward shake");
+		// The reward popups: each a reward screen with its ok button, which spawns its reward.
+		string[] rewards = { "xp 15", "xp 30", "xp 45", "cloud", "giant", "shake", "shower", "wall" };
+		string[] oks = { "okXp15", "okXp30", "okXp45", "okCloud", "okGiant", "okShake", "okShower", "okWall" };
+		GameObject[] popups = new GameObject[8];
+		for (int i = 0; i < 8; i++)
+		{
+			popups[i] = Prefab("reward " + rewards[i]);
+			ScreenForLevelUp screen = popups[i].AddComponent<ScreenForLevelUp>();
+			GameObject coins = Prefab(rewards[i] + " coins");
+			switch (i)
+			{
+			case 0: screen._xp15 = coins; break;
+			case 1: screen._xp30 = coins; break;
+			case 2: screen._xp45 = coins; break;
+			case 3: screen._cloud = coins; break;
+			case 4: screen._giant = coins; break;
+			case 5: screen._shake = coins; break;
+			case 6: screen._shower = coins; break;
+			default: screen._wall = coins; break;
+			}
+			Button<GUIItemButton>(oks[i], popups[i], 0, -4);
+		}
+		level._levelUpPopUpXp15 = popups[0];
+		level._levelUpPopUpXp30 = popups[1];
+		level._levelUpPopUpXp45 = popups[2];
+		level._levelUpPopUpCloudCoins = popups[3];
+		level._levelUpPopUpGointCoins = popups[4];
+		level._levelUpPopUpShake = popups[5];
+		level._levelUpPopUpShowerCoins = popups[6];
+		level._levelUppopUpWall = popups[7];
 		return level;
 	}
 }

@@ -52,7 +52,7 @@ public class ResizingViewport : MonoBehaviour
 		    tempRect.height = 1;
 			tempRect.x = (1-tempRect.width)/2;
 			tempRect.y = 0;
-		}else if(!isTooWide && tempRect.height != (ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio/Screen.height))){
+		}else if(!isTooWide && (tempRect.width != 1 || tempRect.height != (ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio/Screen.height)))){
 			ratio = Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
 	        tempRect.width = 1;
             tempRect.height = (ResizingDefaultSizes.Instance.DefaultResolutionHeight*ratio)/Screen.height;

@@ -38,6 +38,29 @@ public class LevelTests : Stage
 	}
 
 	[Fact]
+	public void PressesDropCoinsWhileControlsOnAndStockLasts()
+	{
+		Scenes.Level();
+		Host.Frame();
+		LevelManagement level = Progress();
+		level._targetCoinsInThisLevel = 2;
+		CoinsAndTrigger controls = GameObject.Find("CoinsAndTriggerContols").GetComponent<CoinsAndTrigger>();
+		Host.Tap(controls.gameObject);
+		Assert.Equal(19, Stock()._totalCoinsRest);
+		Assert.Equal(1f, level._totalcoinsInsertedInThisLevel);
+		Host.Tap(controls.gameObject);
+		Assert.Equal(2, level._levelCount);
+		Assert.False(controls.coinControls);
+		Host.Tap(controls.gameObject);
+		controls.coinControls = true;
+		Stock()._totalCoinsRest = 0;
+		Host.Tap(controls.gameObject);
+		Assert.Equal(0, Stock()._totalCoinsRest);
+		Assert.Equal(2, level._thatTimecoinInserted);
+		Assert.Equal(2, level._totalCoinsInserted);
+	}
+
+	[Fact]
 	public void ProgressSavedOnPauseAndReadBack()
 	{
 		Host.AddScene(1, () => Scenes.LevelControls());

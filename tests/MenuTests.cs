@@ -81,6 +81,39 @@ public class MenuTests : Stage
 		Assert.True(a[0].enabled && a[1].enabled);
 	}
 
+	[Fact]
+	public void ArrowsTurnWheel()
+	{
+		Scenes.Menu();
+		Host.Frame();
+		GuiRotate w = Wheel();
+		GUIItemButton left = GameObject.Find("leftArrow").GetComponent<GUIItemButton>(), right = GameObject.Find("rightArrow").GetComponent<GUIItemButton>();
+		Host.Tap(right.gameObject);
+		Assert.False(w._rotateGUIPlane || left.enabled || right.enabled);
+		Host.Tap(left.gameObject);
+		Host.Seconds(1);
+		Assert.Equal(GuiRotate.Position._second, w._circlePosition);
+		Assert.Equal(270f, w.transform.eulerAngles.y, 2);
+		Assert.True(w._rotateGUIPlane && left.enabled && right.enabled && !w.m_rotate);
+		Host.Tap(left.gameObject);
+		Host.Seconds(1);
+		Assert.Equal(GuiRotate.Position._first, w._circlePosition);
+		Assert.Equal(0f, w.transform.eulerAngles.y, 2);
+	}
+
+	[Fact]
+	public void OptionButtonOpensOptions()
+	{
+		Scenes.Menu();
+		Host.Frame();
+		Host.Tap(GameObject.Find("Option"));
+		Host.Frame();
+		Assert.NotNull(GameObject.Find("Option Page(Clone)"));
+		Assert.Null(GameObject.Find("Main Page(Clone)"));
+		Assert.Equal(GuiRotate.CanRotate.OFF, Wheel()._loadLevelImage);
+		Assert.Equal(2, GameObject.Find("Game Handler").GetComponent<GameHandler>()._gameState);
+	}
+
 	// Theme p at the front (wheel position pos) with a saved "levelCount": scene loaded, 0 if locked.
 	[Theory]
 	[InlineData("1", 0, 0, 1)]
@@ -109,7 +142,7 @@ public class MenuTests : Stage
 		Assert.Equal(scene, Application.loadedLevel);
 		bool open = scene > 0;
 		Assert.Equal(open, GameObject.Find("Loading(Clone)") != null);
-		Assert.Equal(open ? 100 : 0, PlayerPrefs.GetInt("targetCoinsInThisLevel"));
+		Assert.Equal(open ? 3 : 0, PlayerPrefs.GetInt("targetCoinsInThisLevel"));
 		Assert.Equal(open, GameObject.Find("Unlock Theme " + p + "(Clone)") == null);
 		Assert.Equal(open, w.enabled);
 		Assert.All(b, x => Assert.Equal(open, x.enabled));
@@ -148,13 +181,16 @@ public class MenuTests : Stage
 			Assert.Equal(n < 3, g.activeSelf);
 	}
 
+	// A first screen, then another: the rect that fits the design into it.
 	[Theory]
-	[InlineData(2940, 1100, 0.25f, 0, 0.5f, 1)]
-	[InlineData(1470, 2200, 0, 0.25f, 1, 0.5f)]
-	public void Letterbox(int w, int h, float x, float y, float width, float height)
+	[InlineData(735, 550, 2940, 1100, 0.25f, 0, 0.5f, 1)]
+	[InlineData(735, 550, 1470, 2200, 0, 0.25f, 1, 0.5f)]
+	[InlineData(1000, 400, 1176, 880, 0, 0, 1, 1)]
+	public void Letterbox(int w0, int h0, int w, int h, float x, float y, float width, float height)
 	{
 		Camera c = Scenes.Camera();
 		c.gameObject.AddComponent<ResizingViewport>();
+		Host.SetScreen(w0, h0);
 		Host.Frame();
 		Host.SetScreen(w, h);
 		Host.Frame();

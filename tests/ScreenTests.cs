@@ -60,31 +60,10 @@ public class ScreenTests : Stage
 		Assert.Equal(eEXTERNAL_BackGround_FullAds.Deactivate, Ads.ExternalBackGroundAds);
 	}
 
-	// Builds "ScreenManager Option<level>" bringing up "Option Page<level>" and returns the page.
+	// Brings up scene 0's options, or with "Level" those of a level, and returns the page.
 	static OptionPageManage Options(string level = "")
 	{
-		GameObject page = Scenes.Prefab("Option Page" + level);
-		OptionPageManage o = page.AddComponent<OptionPageManage>();
-		string[] names = { "OnSound", "OffSound", "OnFX", "OffFX", "back from option" + level, "HyperLink", "player stats", "OnOpt", "OffOpt" };
-		GUIItemButton[] b = new GUIItemButton[names.Length];
-		for (int i = 0; i < b.Length; i++) b[i] = Scenes.Button<GUIItemButton>(names[i], page, 3 * i - 12, -6);
-		o._OptOutOn = b[7];
-		o._OptOutoff = b[8];
-		o._privacyPolicy = b[5].gameObject;
-		o.OptOutText = Scenes.Make("opt text", page);
-		o.OptOutMesg = Scenes.Make("opt message", page);
-		o._soundOn = Scenes.Make("sound on", page).transform;
-		o._soundOff = Scenes.Make("sound off", page).transform;
-		o._fxOn = Scenes.Make("fx on", page).transform;
-		o._fxOff = Scenes.Make("fx off", page).transform;
-		o._mainPageScreen = Scenes.Prefab("Main Page").transform;
-		o._pauseImage = Scenes.Prefab("pause").transform;
-		o._statsPageScreen = Scenes.Prefab("ScreenManagerForStats").transform;
-		o._bgForStatsPage = Scenes.Prefab("BgForStatsPage").transform;
-		o._clickSound = Scenes.Prefab("click");
-		ScreenManager m = Scenes.Prefab("ScreenManager Option" + level).AddComponent<ScreenManager>();
-		m._screens = new[] { page };
-		Object.Instantiate(m);
+		Object.Instantiate(Scenes.Options(Scenes.Prefab("Main Page").transform, level));
 		Host.Frames(2);
 		return GameObject.Find("Option Page" + level + "(Clone)").GetComponent<OptionPageManage>();
 	}
@@ -188,25 +167,6 @@ public class ScreenTests : Stage
 		Assert.False(Host.QuitRequested);
 	}
 
-	static GameObject Stats(string name, StatsZoneGUIManager.Stats zone, Transform main)
-	{
-		GameObject s = Scenes.Prefab(name);
-		StatsZoneGUIManager m = s.AddComponent<StatsZoneGUIManager>();
-		m._statsZone = zone;
-		m._mainpage = main;
-		m._clickSound = Scenes.Prefab("click");
-		m._coinCollected = Scenes.Text("coins", s);
-		m._currentLevel = Scenes.Text("level", s);
-		m._giftItemCollected = Scenes.Text("gifts", s);
-		m._playTime = Scenes.Text("play", s);
-		m._offlineTimeForCoinGeneration = Scenes.Text("offline", s);
-		m._onlineTimeForCoinGeneration = Scenes.Text("online", s);
-		m._coinlimit = Scenes.Text("limit", s);
-		string[] names = { "zone1", "zone2", "zone3", "backFromStats" };
-		for (int i = 0; i < names.Length; i++) Scenes.Button<GUIItemButton>(names[i], s, 3 * i - 5, -6);
-		return s;
-	}
-
 	static StatsZoneGUIManager Zone(string name) { return GameObject.Find(name + "(Clone)").GetComponent<StatsZoneGUIManager>(); }
 
 	[Fact]
@@ -215,10 +175,7 @@ public class ScreenTests : Stage
 		PlayerPrefs.SetInt("thatTimecoinInserted", 123);
 		PlayerPrefs.SetInt("levelCount", 4);
 		GuiRotate wheel = Wheel();
-		Transform main = Scenes.Prefab("Main Page").transform;
-		ScreenManager m = Scenes.Prefab("ScreenManagerForStats").AddComponent<ScreenManager>();
-		m._screens = new[] { Stats("stats 1", StatsZoneGUIManager.Stats.first, main), Stats("stats 2", StatsZoneGUIManager.Stats.second, main), Stats("stats 3", StatsZoneGUIManager.Stats.third, main) };
-		Object.Instantiate(m);
+		Object.Instantiate(Scenes.Stats(Scenes.Prefab("Main Page").transform));
 		Object.Instantiate(Scenes.Prefab("BgForStatsPage"));
 		Host.Frames(2);
 		StatsZoneGUIManager z = Zone("stats 1");
