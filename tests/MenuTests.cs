@@ -8,6 +8,14 @@ public class MenuTests : Stage
 
 	static GuiRotate Wheel() { return Host.All<GuiRotate>()[0]; }
 
+	// Lets a quarter turn run and checks the stop the wheel reached.
+	static void Stopped(GuiRotate.Position at, float degrees)
+	{
+		Host.Seconds(1);
+		Assert.Equal(at, Wheel()._circlePosition);
+		Assert.Equal(degrees, Wheel().transform.eulerAngles.y, 2);
+	}
+
 	[Fact]
 	public void LoadingBarGrows()
 	{
@@ -65,19 +73,14 @@ public class MenuTests : Stage
 	{
 		Scenes.Menu();
 		Host.Frame();
-		GuiRotate w = Wheel();
 		GUIItemButton[] a = { GameObject.Find("leftArrow").GetComponent<GUIItemButton>(), GameObject.Find("rightArrow").GetComponent<GUIItemButton>() };
 		a[0].enabled = a[1].enabled = false;
 		Host.Tap(GameObject.Find("4"));
-		Host.Seconds(1);
-		Assert.Equal(GuiRotate.Position._second, w._circlePosition);
-		Assert.Equal(270f, w.transform.eulerAngles.y, 2);
+		Stopped(GuiRotate.Position._second, 270);
 		Assert.True(a[0].enabled && a[1].enabled);
 		a[0].enabled = a[1].enabled = false;
 		Host.Tap(GameObject.Find("3"));
-		Host.Seconds(1);
-		Assert.Equal(GuiRotate.Position._first, w._circlePosition);
-		Assert.Equal(0f, w.transform.eulerAngles.y, 2);
+		Stopped(GuiRotate.Position._first, 0);
 		Assert.True(a[0].enabled && a[1].enabled);
 	}
 
@@ -91,14 +94,10 @@ public class MenuTests : Stage
 		Host.Tap(right.gameObject);
 		Assert.False(w._rotateGUIPlane || left.enabled || right.enabled);
 		Host.Tap(left.gameObject);
-		Host.Seconds(1);
-		Assert.Equal(GuiRotate.Position._second, w._circlePosition);
-		Assert.Equal(270f, w.transform.eulerAngles.y, 2);
+		Stopped(GuiRotate.Position._second, 270);
 		Assert.True(w._rotateGUIPlane && left.enabled && right.enabled && !w.m_rotate);
 		Host.Tap(left.gameObject);
-		Host.Seconds(1);
-		Assert.Equal(GuiRotate.Position._first, w._circlePosition);
-		Assert.Equal(0f, w.transform.eulerAngles.y, 2);
+		Stopped(GuiRotate.Position._first, 0);
 	}
 
 	[Fact]
