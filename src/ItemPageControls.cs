@@ -105,6 +105,8 @@ public class ItemPageControls : MonoBehaviour
       RaycastHit hitInfo;
       if (Physics.Raycast(ray, out hitInfo, 100f))
         this.inputGameObjectName = hitInfo.collider.name;
+      else
+        this.inputGameObjectName = null;
     }
     if (Input.GetMouseButtonUp(0))
     {

@@ -53,7 +53,7 @@ public class LevelManagement : MonoBehaviour {
 
 	public Achievment _achievment;
 	 bool callAchievment1;
-	bool callAchievment2;
+	int callAchievment2;
 	public int _totalGcCoins;
 	public GameObject _levelUpSound;
 	public  float _differenceValue;
@@ -92,28 +92,28 @@ public class LevelManagement : MonoBehaviour {
 
 	void Update () {
 
-		// callAchievment2 latches after the first GC milestone matched, so later GC milestones are
-		// not checked again in this session.
-		if(!callAchievment2)
+		// callAchievment2 holds the last GC milestone awarded, so each milestone is awarded once
+		// while the count stays on it, and the later ones still come.
+		if(callAchievment2!=_totalGcCoins)
 		{
 				switch(_totalGcCoins)
 			{
 			case 2:
 				_achievment.saveAchievmentGcCoins(2);
-				callAchievment2=true;
+				callAchievment2=2;
 
 				break;
 			case 30:
 				_achievment.saveAchievmentGcCoins(30);
-				callAchievment2=true;
+				callAchievment2=30;
 				break;
 			case 100:
 				_achievment.saveAchievmentGcCoins(100);
-				callAchievment2=true;
+				callAchievment2=100;
 				break;
 			case 500:
 				_achievment.saveAchievmentGcCoins(500);
-				callAchievment2=true;
+				callAchievment2=500;
 				break;
 					
 			}

@@ -66,8 +66,9 @@ public class RotateSlots : MonoBehaviour {
 
 	void Update () {
 		// Spin phase: the reel moves down _speed units each frame until _timeInterval seconds have
-		// passed since m_time. The movement is per frame, not per second.
-		if (Time.time - m_time < _timeInterval && m_run) {
+		// passed since m_time, and the other rows spin on until Row1 has picked their values. The
+		// movement is per frame, not per second.
+		if ((Time.time - m_time < _timeInterval || gameObject.name != "Row1" && GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_run) && m_run) {
 			_transform.Translate(0, -_speed, 0); 
 		}
 		else if (m_run) {

@@ -12,6 +12,7 @@ public class LevelTests : Stage
 	{
 		Scenes.Level();
 		LevelManagement level = Progress();
+		level._totalGcCoins = 2;
 		Host.Frame();
 		level._thatTimecoinInserted = 105;
 		level._totalGcCoins = 30;

@@ -117,19 +117,21 @@ public class ShopTests : Stage
 		Assert.Equal("4", text.text);
 	}
 
+	// sameFrame: Row3 and Row2 come first in the frame and stop together with Row1.
 	[Theory]
-	[InlineData(true)]
-	[InlineData(false)]
-	public void EqualArmedReelsPayOnce(bool armed)
+	[InlineData(true, false)]
+	[InlineData(false, false)]
+	[InlineData(true, true)]
+	public void EqualArmedReelsPayOnce(bool armed, bool sameFrame)
 	{
 		Random.InitState(1);
 		Transform coins = Scenes.Make("coins").transform;
 		for (int i = 0; i < 3; i++)
 		{
-			RotateSlots row = Scenes.Make("Row" + (i + 1), null, i * 200).AddComponent<RotateSlots>();
+			RotateSlots row = Scenes.Make("Row" + (sameFrame ? 3 - i : i + 1), null, i * 200).AddComponent<RotateSlots>();
 			row._luckyNo = 0;
 			row._rotateslot = armed || i > 0;
-			row._timeInterval = 2 + i / 2f;
+			row._timeInterval = sameFrame ? 2 : 2 + i / 2f;
 			row._parentOfAllCoins = coins;
 			foreach (FieldInfo f in typeof(RotateSlots).GetFields())
 				if (f.FieldType == typeof(Transform) && f.GetValue(row) == null) f.SetValue(row, Scenes.Prefab(f.Name).transform);
