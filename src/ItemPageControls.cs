@@ -118,11 +118,11 @@ public class ItemPageControls : MonoBehaviour
     }
     // A tap must last under one second and take more than zero time; a press and release in the
     // same frame share one Time.time and are ignored.
-    if (this.inputGameObjectName == this.outputGameObjectName && this.inputGameObjectName != null && this.outTime - this.inputTime < 1f && ((double) this.outTime - (double) this.inputTime > 0.0))
+    if (this.inputGameObjectName == this.outputGameObjectName && this.inputGameObjectName != null && this.outTime - this.inputTime < 1f && this.outTime - this.inputTime > 0f)
     {
       // Clearing the names here means one press and release opens at most one page.
-      this.inputGameObjectName = (string) null;
-      this.outputGameObjectName = (string) null;
+      this.inputGameObjectName = null;
+      this.outputGameObjectName = null;
       Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
       RaycastHit hitInfo;
       // GetMouseButtonUp is true only on the release frame, so the page opens on release, with the
@@ -135,9 +135,8 @@ public class ItemPageControls : MonoBehaviour
         {
           // Camera target sits 0.6 below and 4.5 in front of the item's parent along Z. For
           // example, a parent at (3, 1, 0) gives (3, 0.4, -4.5).
-          Vector3 vector3 = hitInfo.collider.transform.parent.transform.position - new Vector3(0.0f, 0.6f, 4.5f);
+          this._cameraBackPosition = hitInfo.collider.transform.parent.transform.position - new Vector3(0.0f, 0.6f, 4.5f);
           this._tutorialsOnOff.SetActive(false);
-          this._cameraBackPosition = vector3;
           // The collider name is also the save key; above zero selects the owned-item page, while
           // zero or a missing key selects the no-item page.
           if (PlayerPrefs.GetInt(hitInfo.collider.name) > 0)
@@ -149,7 +148,7 @@ public class ItemPageControls : MonoBehaviour
             UnityEngine.Object.Instantiate(this._shopObjectNoItem, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
           }
           UnityEngine.Object.Instantiate(this._bg, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
-          (hitInfo.transform.parent.gameObject.AddComponent<RotateObject>()).enabled = true;
+          hitInfo.transform.parent.gameObject.AddComponent<RotateObject>().enabled = true;
           this.saveGameObjectValue = hitInfo.transform.parent.gameObject;
           this._selectItemName = hitInfo.collider.name;
           // Taken after the new target is set, so the glide across all three axes takes the same
@@ -163,9 +162,8 @@ public class ItemPageControls : MonoBehaviour
         {
           // Group targets are offset by (2, 1, 7) from the collider itself, not from its parent as
           // items are.
-          Vector3 vector3 = hitInfo.collider.transform.position - new Vector3(2f, 1f, 7f);
-          this._cameraBackPosition = vector3;
-          (hitInfo.transform.parent.gameObject.AddComponent<RotateObject>()).enabled = true;
+          this._cameraBackPosition = hitInfo.collider.transform.position - new Vector3(2f, 1f, 7f);
+          hitInfo.transform.parent.gameObject.AddComponent<RotateObject>().enabled = true;
           this.saveGameObjectValue = hitInfo.transform.parent.gameObject;
           this._selectItemName = hitInfo.collider.name;
           this.xDifference = Mathf.Abs(this._mainCamera.position.x - this._cameraBackPosition.x);
@@ -426,14 +424,14 @@ public class ItemPageControls : MonoBehaviour
     {
       // The camera moves against the drag at a speed that scales with the drag delta. The limit
       // check happens before the move, so the camera can stop past the limit by up to one step.
-      if ((double) InputHandler.instance.deltaXAndDeltaY().x < 0.0 && (double) this._mainCamera.position.x < (double) this._maxCameraPosition)
+      if (InputHandler.instance.deltaXAndDeltaY().x < 0f && this._mainCamera.position.x < this._maxCameraPosition)
         this._mainCamera.Translate(-this._speedForCameraShift * 7f * Time.deltaTime * InputHandler.instance.deltaXAndDeltaY().x, 0.0f, 0.0f);
-      else if ((double) InputHandler.instance.deltaXAndDeltaY().x > 0.0 && (double) this._mainCamera.position.x > (double) this._minCameraXposition)
+      else if (InputHandler.instance.deltaXAndDeltaY().x > 0f && this._mainCamera.position.x > this._minCameraXposition)
         this._mainCamera.Translate(-this._speedForCameraShift * 7f * Time.deltaTime * InputHandler.instance.deltaXAndDeltaY().x, 0.0f, 0.0f);
       // A drag faster than 5 per frame counts as a flick. It snaps the target to one of two fixed
       // page positions and also moves the home position there, so later closes return to that
       // page.
-      if ((double) InputHandler.instance.deltaXAndDeltaY().x > 5.0)
+      if (InputHandler.instance.deltaXAndDeltaY().x > 5f)
       {
         this._cameraBackPosition = new Vector3(0.69f, -0.07f, -12f);
         this._cameraPosition = new Vector3(0.69f, -0.07f, -12f);
@@ -442,7 +440,7 @@ public class ItemPageControls : MonoBehaviour
         this.yDifference = Mathf.Abs(this._mainCamera.position.y - this._cameraBackPosition.y);
         this.zDifference = Mathf.Abs(this._mainCamera.position.z - this._cameraBackPosition.z);
       }
-      else if ((double) InputHandler.instance.deltaXAndDeltaY().x < -5.0)
+      else if (InputHandler.instance.deltaXAndDeltaY().x < -5f)
       {
         this._cameraBackPosition = new Vector3(7.6f, -0.07f, -12f);
         this._cameraPosition = new Vector3(7.6f, -0.07f, -12f);
@@ -462,7 +460,7 @@ public class ItemPageControls : MonoBehaviour
   /// </summary>
   public void _cameraAtSamePlace()
   {
-    if ((UnityEngine.Object) this.saveGameObjectValue != (UnityEngine.Object) null)
+    if (this.saveGameObjectValue != null)
     {
       UnityEngine.Object.Destroy(this.saveGameObjectValue.GetComponent<RotateObject>());
       this.saveGameObjectValue.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
