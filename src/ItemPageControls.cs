@@ -141,13 +141,13 @@ public class ItemPageControls : MonoBehaviour
           // zero or a missing key selects the no-item page.
           if (PlayerPrefs.GetInt(hitInfo.collider.name) > 0)
           {
-            UnityEngine.Object.Instantiate(this._shopObject, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+            UnityEngine.Object.Instantiate(this._shopObject, Vector3.zero, Quaternion.identity);
           }
           else
           {
-            UnityEngine.Object.Instantiate(this._shopObjectNoItem, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+            UnityEngine.Object.Instantiate(this._shopObjectNoItem, Vector3.zero, Quaternion.identity);
           }
-          UnityEngine.Object.Instantiate(this._bg, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+          UnityEngine.Object.Instantiate(this._bg, Vector3.zero, Quaternion.identity);
           hitInfo.transform.parent.gameObject.AddComponent<RotateObject>().enabled = true;
           this.saveGameObjectValue = hitInfo.transform.parent.gameObject;
           this._selectItemName = hitInfo.collider.name;
@@ -179,19 +179,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate1"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui10, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui10, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui11, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui11, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui12, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui12, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui13, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui13, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui14, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui14, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -199,19 +199,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate2"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui20, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui20, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui21, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui21, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui22, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui22, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui23, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui23, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui24, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui24, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -219,19 +219,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate3"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui30, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui30, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui31, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui31, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui32, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui32, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui33, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui33, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui34, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui34, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -239,19 +239,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate4"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui40, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui40, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui41, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui41, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui42, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui42, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui43, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui43, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui44, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui44, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -259,19 +259,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate1"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui10, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui10, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui11, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui11, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui12, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui12, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui13, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui13, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui14, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui14, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -279,19 +279,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate2"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui20, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui20, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui21, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui21, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui22, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui22, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui23, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui23, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui24, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui24, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -299,19 +299,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate3"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui30, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui30, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui31, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui31, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui32, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui32, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui33, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui33, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui34, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui34, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -319,19 +319,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate4"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui40, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui40, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui41, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui41, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui42, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui42, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui43, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui43, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui44, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui44, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -339,19 +339,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate1"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui10, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui10, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui11, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui11, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui12, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui12, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui13, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui13, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui14, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui14, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -359,19 +359,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate2"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui20, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui20, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui21, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui21, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui22, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui22, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui23, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui23, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui24, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui24, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -379,19 +379,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate3"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui30, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui30, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui31, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui31, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui32, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui32, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui33, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui33, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui34, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui34, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -399,19 +399,19 @@ public class ItemPageControls : MonoBehaviour
               switch (PlayerPrefs.GetInt("Upgrate4"))
               {
                 case 0:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui40, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui40, Vector3.zero, Quaternion.identity);
                   break;
                 case 1:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui41, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui41, Vector3.zero, Quaternion.identity);
                   break;
                 case 2:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui42, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui42, Vector3.zero, Quaternion.identity);
                   break;
                 case 3:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui43, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui43, Vector3.zero, Quaternion.identity);
                   break;
                 case 4:
-                  UnityEngine.Object.Instantiate(this._itemGroupGui44, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+                  UnityEngine.Object.Instantiate(this._itemGroupGui44, Vector3.zero, Quaternion.identity);
                   break;
               }
               break;
@@ -463,7 +463,7 @@ public class ItemPageControls : MonoBehaviour
     if (this.saveGameObjectValue != null)
     {
       UnityEngine.Object.Destroy(this.saveGameObjectValue.GetComponent<RotateObject>());
-      this.saveGameObjectValue.transform.eulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
+      this.saveGameObjectValue.transform.eulerAngles = Vector3.zero;
       // The glide uses the speed values from the last target set, so the way back takes about as
       // long as the way in only when the distances match.
       this._cameraBackPosition = this._cameraPosition;
