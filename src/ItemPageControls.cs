@@ -83,7 +83,7 @@ public class ItemPageControls : MonoBehaviour
   /// <summary>
   /// Scales the glide speed; Start sets 5 and every new target resets it to 1.
   /// </summary>
-  private float multiplayer;
+  private float multiplier;
 
   private void Start()
   {
@@ -91,7 +91,7 @@ public class ItemPageControls : MonoBehaviour
     // moves until a target is set.
     this._cameraPosition = this._mainCamera.position;
     this._cameraBackPosition = this._mainCamera.position;
-    this.multiplayer = 5f;
+    this.multiplier = 5f;
   }
 
   private void Update()
@@ -152,11 +152,11 @@ public class ItemPageControls : MonoBehaviour
           this.saveGameObjectValue = hitInfo.transform.parent.gameObject;
           this._selectItemName = hitInfo.collider.name;
           // Taken after the new target is set, so the glide across all three axes takes the same
-          // time. With multiplayer 1 and _speedForPositionShift 2 it lasts about 0.5 s.
+          // time. With multiplier 1 and _speedForPositionShift 2 it lasts about 0.5 s.
           this.xDifference = Mathf.Abs(this._mainCamera.position.x - this._cameraBackPosition.x);
           this.yDifference = Mathf.Abs(this._mainCamera.position.y - this._cameraBackPosition.y);
           this.zDifference = Mathf.Abs(this._mainCamera.position.z - this._cameraBackPosition.z);
-          this.multiplayer = 1f;
+          this.multiplier = 1f;
         }
         else if (hitInfo.collider.tag == "itemGroup" && GameObject.FindGameObjectWithTag("itemStoreGui") == null)
         {
@@ -169,7 +169,7 @@ public class ItemPageControls : MonoBehaviour
           this.xDifference = Mathf.Abs(this._mainCamera.position.x - this._cameraBackPosition.x);
           this.yDifference = Mathf.Abs(this._mainCamera.position.y - this._cameraBackPosition.y);
           this.zDifference = Mathf.Abs(this._mainCamera.position.z - this._cameraBackPosition.z);
-          this.multiplayer = 1f;
+          this.multiplier = 1f;
           // The first digit of the name picks the row and the second picks the upgrade key, so
           // Level11, Level21 and Level31 all read "Upgrate1". An upgrade value outside 0 to 4, or
           // any other name, opens no page, but the camera still moves and the group still spins.
@@ -435,7 +435,7 @@ public class ItemPageControls : MonoBehaviour
       {
         this._cameraBackPosition = new Vector3(0.69f, -0.07f, -12f);
         this._cameraPosition = new Vector3(0.69f, -0.07f, -12f);
-        this.multiplayer = 1f;
+        this.multiplier = 1f;
         this.xDifference = Mathf.Abs(this._mainCamera.position.x - this._cameraBackPosition.x);
         this.yDifference = Mathf.Abs(this._mainCamera.position.y - this._cameraBackPosition.y);
         this.zDifference = Mathf.Abs(this._mainCamera.position.z - this._cameraBackPosition.z);
@@ -444,14 +444,14 @@ public class ItemPageControls : MonoBehaviour
       {
         this._cameraBackPosition = new Vector3(7.6f, -0.07f, -12f);
         this._cameraPosition = new Vector3(7.6f, -0.07f, -12f);
-        this.multiplayer = 1f;
+        this.multiplier = 1f;
         this.xDifference = Mathf.Abs(this._mainCamera.position.x - this._cameraBackPosition.x);
         this.yDifference = Mathf.Abs(this._mainCamera.position.y - this._cameraBackPosition.y);
         this.zDifference = Mathf.Abs(this._mainCamera.position.z - this._cameraBackPosition.z);
       }
     }
     else
-      this._mainCamera.position = new Vector3(Mathf.MoveTowards(this._mainCamera.position.x, this._cameraBackPosition.x, this.multiplayer * this.xDifference * this._speedForPositionShift * Time.deltaTime), Mathf.MoveTowards(this._mainCamera.position.y, this._cameraBackPosition.y, this.multiplayer * this.yDifference * this._speedForPositionShift * Time.deltaTime), Mathf.MoveTowards(this._mainCamera.position.z, this._cameraBackPosition.z, this.zDifference * this.multiplayer * this._speedForPositionShift * Time.deltaTime));
+      this._mainCamera.position = new Vector3(Mathf.MoveTowards(this._mainCamera.position.x, this._cameraBackPosition.x, this.multiplier * this.xDifference * this._speedForPositionShift * Time.deltaTime), Mathf.MoveTowards(this._mainCamera.position.y, this._cameraBackPosition.y, this.multiplier * this.yDifference * this._speedForPositionShift * Time.deltaTime), Mathf.MoveTowards(this._mainCamera.position.z, this._cameraBackPosition.z, this.zDifference * this.multiplier * this._speedForPositionShift * Time.deltaTime));
   }
 
   /// <summary>
