@@ -62,8 +62,8 @@ public class GuiRotate : MonoBehaviour{
 
 	public Transform _loading;
 	public int _levelNo;
-	private string s1;
-	private string s2;
+	private string nameAtMouseDown;
+	private string nameAtMouseUp;
 	private float timeAtMouseDown;
 	private float timeAtMouseUp;
 	private GameObject clickOn;
@@ -119,7 +119,7 @@ public class GuiRotate : MonoBehaviour{
 
 				if(Input.GetMouseButtonDown(0))
 				{
-					s1 = hit.collider.name;
+					nameAtMouseDown = hit.collider.name;
 					timeAtMouseDown = Time.time;
 					
 					// Only the front panel gets a pressed look. Panels "2" and "4" take swapped
@@ -153,7 +153,7 @@ public class GuiRotate : MonoBehaviour{
 				}
 				else if(Input.GetMouseButtonUp(0))
 				{
-					s2 = hit.collider.name;
+					nameAtMouseUp = hit.collider.name;
 					timeAtMouseUp = Time.time;
 					reset();
 				}
@@ -167,7 +167,7 @@ public class GuiRotate : MonoBehaviour{
 				
 				
 				// A tap needs press and release on the same collider name.
-				if(s1==s2 && (timeAtMouseUp-timeAtMouseDown)>0.05f)
+				if(nameAtMouseDown==nameAtMouseUp && (timeAtMouseUp-timeAtMouseDown)>0.05f)
 				{
 					
 					if((_circlePosition == Position._first && hit.collider.name == "1") || (_circlePosition == Position._second && hit.collider.name == "4") || (_circlePosition == Position._third && hit.collider.name == "3") || (_circlePosition == Position._fourth && hit.collider.name == "2"))
