@@ -54,7 +54,7 @@ public class RotateSlots : MonoBehaviour {
 	public Transform _coinGroup5;
 	public Transform _silverCoinGroup2;
 
-	 int k;
+	 int prizeNo;
 
 	public Transform _parentOfAllCoins;
 
@@ -79,105 +79,105 @@ public class RotateSlots : MonoBehaviour {
 			switch (_luckyNo) {
 				case 0: 
 					// Level 0 gives a spread of one value, so all three rows always stop on the
-					// same symbol, gold from 0 to 8.
-					int gold = Random.Range(0, 9);
+					// same symbol, from 0 to 8.
+					int baseForLuck0 = Random.Range(0, 9);
 					switch (gameObject.name) {
 						case "Row1":
-							GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (gold, gold + 1);
-							GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (gold, gold + 1);
-							GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (gold, gold + 1);
+							GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck0, baseForLuck0 + 1);
+							GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck0, baseForLuck0 + 1);
+							GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck0, baseForLuck0 + 1);
 							break;
 						}
 					break;
 				case 1: 
-					int merce = Random.Range(0, 8);
+					int baseForLuck1 = Random.Range(0, 8);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (merce, merce + 2);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (merce, merce + 2);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (merce, merce + 2);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck1, baseForLuck1 + 2);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck1, baseForLuck1 + 2);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck1, baseForLuck1 + 2);
 						break;
 					}
 					break;
 				case 2: 
-					int jag = Random.Range(0, 7);
+					int baseForLuck2 = Random.Range(0, 7);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (jag, jag + 3);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (jag, jag + 3);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (jag, jag + 3);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck2, baseForLuck2 + 3);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck2, baseForLuck2 + 3);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck2, baseForLuck2 + 3);
 						break;
 					}
 					break;
 				case 3: 
-					int bst = Random.Range(0, 6);
+					int baseForLuck3 = Random.Range(0, 6);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (bst, bst + 4);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (bst, bst + 4);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (bst, bst + 4);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck3, baseForLuck3 + 4);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck3, baseForLuck3 + 4);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck3, baseForLuck3 + 4);
 						break;
 					}
 					break;
 				case 4: 
-					int lenovo = Random.Range(0, 5);
+					int baseForLuck4 = Random.Range(0, 5);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (lenovo, lenovo + 5);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (lenovo, lenovo + 5);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (lenovo, lenovo + 5);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck4, baseForLuck4 + 5);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck4, baseForLuck4 + 5);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck4, baseForLuck4 + 5);
 						break;
 					}
 					break;
 				case 5: 
-					int idea = Random.Range(0, 4);
+					int baseForLuck5 = Random.Range(0, 4);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (idea, idea + 6);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (idea, idea + 6);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (idea, idea + 6);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck5, baseForLuck5 + 6);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck5, baseForLuck5 + 6);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck5, baseForLuck5 + 6);
 						break;
 					}
 					break;
 				case 6: 
-					int silver = Random.Range(0, 3);
+					int baseForLuck6 = Random.Range(0, 3);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (silver, silver + 7);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (silver, silver + 7);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (silver, silver + 7);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck6, baseForLuck6 + 7);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck6, baseForLuck6 + 7);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck6, baseForLuck6 + 7);
 						break;
 					}
 					break;
 				case 7: 
-					int bronze = Random.Range(0, 2);
+					int baseForLuck7 = Random.Range(0, 2);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (bronze, bronze + 8);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (bronze, bronze + 8);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (bronze, bronze + 8);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck7, baseForLuck7 + 8);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck7, baseForLuck7 + 8);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck7, baseForLuck7 + 8);
 						break;
 					}
 					break;
 				case 8: 
 					// Random.Range(0, 1) always returns 0, so levels 8 and 9 choose uniformly over
 					// 0..8 and 0..9.
-					int wine = Random.Range(0, 1);
+					int baseForLuck8 = Random.Range(0, 1);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (wine, wine + 9);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (wine, wine + 9);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (wine, wine + 9);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck8, baseForLuck8 + 9);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck8, baseForLuck8 + 9);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck8, baseForLuck8 + 9);
 						break;
 					}
 					break;
 				case 9: 
-					int footZero = Random.Range(0, 1);
+					int baseForLuck9 = Random.Range(0, 1);
 					switch (gameObject.name) {
 					case "Row1":
-						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (footZero, footZero + 10);
-						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (footZero, footZero + 10);
-						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (footZero, footZero + 10);
+						GameObject.Find ("Row1").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck9, baseForLuck9 + 10);
+						GameObject.Find ("Row2").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck9, baseForLuck9 + 10);
+						GameObject.Find ("Row3").GetComponent<RotateSlots> ().m_value = Random.Range (baseForLuck9, baseForLuck9 + 10);
 						break;
 					}
 					break;
@@ -212,8 +212,8 @@ public class RotateSlots : MonoBehaviour {
 			switch (GameObject.Find("Row1").GetComponent<RotateSlots> ()._value) {
 				case 0:
 					// Random.Range(1, 4) gives 1, 2 or 3, so one of the three cases always runs.
-					k = Random.Range (1, 4);
-					switch (k) {
+					prizeNo = Random.Range (1, 4);
+					switch (prizeNo) {
 						case 1:
 							 // Every prize appears at the same fixed world point above the play
 							 // area. It is placed under _parentOfAllCoins.
@@ -231,8 +231,8 @@ public class RotateSlots : MonoBehaviour {
 					}
 					break;
 				case 1:
-					k = Random.Range (1, 4);
-					switch (k) {
+					prizeNo = Random.Range (1, 4);
+					switch (prizeNo) {
 						case 1:
 							 Transform coin1 = Instantiate(_second1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 							coin1.parent = _parentOfAllCoins;
@@ -248,8 +248,8 @@ public class RotateSlots : MonoBehaviour {
 					}
 					break;
 				case 2:
-					k = Random.Range (1, 4);
-					switch (k) {
+					prizeNo = Random.Range (1, 4);
+					switch (prizeNo) {
 					case 1:
 							 Transform coin1 = Instantiate(_third1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 							coin1.parent = _parentOfAllCoins;
@@ -265,8 +265,8 @@ public class RotateSlots : MonoBehaviour {
 					}
 					break;
 			case 3:
-				k = Random.Range (1, 4);
-				switch (k) {
+				prizeNo = Random.Range (1, 4);
+				switch (prizeNo) {
 				case 1:
 					Transform coin1 = Instantiate(_four1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 					coin1.parent = _parentOfAllCoins;
@@ -282,8 +282,8 @@ public class RotateSlots : MonoBehaviour {
 				}
 				break;
 			case 4:
-				k = Random.Range (1, 4);
-				switch (k) {
+				prizeNo = Random.Range (1, 4);
+				switch (prizeNo) {
 				case 1:
 					Transform coin1 = Instantiate(_five1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 					coin1.parent = _parentOfAllCoins;
@@ -299,8 +299,8 @@ public class RotateSlots : MonoBehaviour {
 				}
 				break;
 			case 5:
-				k = Random.Range (1, 4);
-				switch (k) {
+				prizeNo = Random.Range (1, 4);
+				switch (prizeNo) {
 				case 1:
 					Transform coin1 = Instantiate(_six1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 					coin1.parent = _parentOfAllCoins;
@@ -316,8 +316,8 @@ public class RotateSlots : MonoBehaviour {
 				}
 				break;
 			case 6:
-				k = Random.Range (1, 4);
-				switch (k) {
+				prizeNo = Random.Range (1, 4);
+				switch (prizeNo) {
 				case 1:
 					Transform coin1 = Instantiate(_seven1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 					coin1.parent = _parentOfAllCoins;
@@ -333,8 +333,8 @@ public class RotateSlots : MonoBehaviour {
 				}
 				break;
 			case 7:
-				k = Random.Range (1, 4);
-				switch (k) {
+				prizeNo = Random.Range (1, 4);
+				switch (prizeNo) {
 				case 1:
 					Transform coin1 = Instantiate(_eight1,new Vector3(1,6,1.45f),Quaternion.identity) as Transform;
 					coin1.parent = _parentOfAllCoins;
