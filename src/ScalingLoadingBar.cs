@@ -54,7 +54,7 @@ public class ScalingLoadingBar : MonoBehaviour {
 	                        break;
 					}
 		}
-	float i;
+	float growth;
 	float time;
 	void CrossPromotionOnLaunchAds()
 	{
@@ -74,13 +74,13 @@ public class ScalingLoadingBar : MonoBehaviour {
 		// Growth is per frame, not time-based, and stops once x scale reaches 0.73.
 		if(_levelUpBar.localScale.x<0.73f )
 			{		
-		    i += _speed;//the speed of scale
+		    growth += _speed;//the speed of scale
 						}//if the bar is 	not fullscale
 			else  if( Time.timeSinceLevelLoad-time>0.1f)
 						_rightBar.gameObject.SetActive(true);//metalic pattern decorationontherght side turns active
 			
-					// With xScaleBeforeGame 1 and _speed 1, i stops at 37, giving scale 0.74.
-					_levelfactor  = i /50 ;//adds increment to the scaling
+					// With xScaleBeforeGame 1 and _speed 1, growth stops at 37, giving scale 0.74.
+					_levelfactor  = growth /50 ;//adds increment to the scaling
 					_scalefactor = xScaleBeforeGame*_levelfactor;//total scale factor
 		
             _levelUpBar.localScale = new Vector3( _scalefactor,_levelUpBar.localScale.y,0 );//applying scale
