@@ -52,8 +52,8 @@ public class LevelManagement : MonoBehaviour {
 	public GameObject _levelUpPopUpShake;
 
 	public Achievment _achievment;
-	 bool callAchievment1;
-	int callAchievment2;
+	 bool levelAchievmentCalled;
+	int lastGcAchievment;
 	public int _totalGcCoins;
 	public GameObject _levelUpSound;
 	public  float _differenceValue;
@@ -92,28 +92,28 @@ public class LevelManagement : MonoBehaviour {
 
 	void Update () {
 
-		// callAchievment2 holds the last GC milestone awarded, so each milestone is awarded once
+		// lastGcAchievment holds the last GC milestone awarded, so each milestone is awarded once
 		// while the count stays on it, and the later ones still come.
-		if(callAchievment2!=_totalGcCoins)
+		if(lastGcAchievment!=_totalGcCoins)
 		{
 				switch(_totalGcCoins)
 			{
 			case 2:
 				_achievment.saveAchievmentGcCoins(2);
-				callAchievment2=2;
+				lastGcAchievment=2;
 
 				break;
 			case 30:
 				_achievment.saveAchievmentGcCoins(30);
-				callAchievment2=30;
+				lastGcAchievment=30;
 				break;
 			case 100:
 				_achievment.saveAchievmentGcCoins(100);
-				callAchievment2=100;
+				lastGcAchievment=100;
 				break;
 			case 500:
 				_achievment.saveAchievmentGcCoins(500);
-				callAchievment2=500;
+				lastGcAchievment=500;
 				break;
 					
 			}
@@ -867,13 +867,13 @@ public class LevelManagement : MonoBehaviour {
 			
 		}
 	// No latch here: while _levelCount equals a listed level, the matching save calls repeat every
-	// frame. callAchievment1 is set but never read.
+	// frame. levelAchievmentCalled is set but never read.
 	switch(_levelCount)
 		{
 		case 2:
 		{
 			_achievment.saveAchievmentLevel(2);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			
 			break;
 		}
@@ -881,43 +881,43 @@ public class LevelManagement : MonoBehaviour {
 		{
 			_achievment.saveAchievmentLevel(10);
 			_achievment.saveAcheimentTheme(2);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		case 25:
 		{
 			_achievment.saveAchievmentLevel(25);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		case 40:
 		{
 			_achievment.saveAcheimentTheme(40);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		case 50:
 		{
 			_achievment.saveAchievmentLevel(50);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		
 		case 100:
 		{
 			_achievment.saveAchievmentLevel(100);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		case 250:
 		{_achievment.saveAchievmentLevel(250);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 		
 		case 500:
 		{_achievment.saveAchievmentLevel(500);
-			callAchievment1=true;
+			levelAchievmentCalled=true;
 			break;
 		}
 			
